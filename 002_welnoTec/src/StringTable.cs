@@ -7,7 +7,7 @@ namespace welnoTec
     /// Every string is a fixed byte range inside one shared table, unmasked once when the type is
     /// first used.
     /// </summary>
-    sealed internal class StringTable
+    sealed internal partial class StringTable
     {
 		internal static byte[] encodedData;
         internal static Encoding textEncoding;
