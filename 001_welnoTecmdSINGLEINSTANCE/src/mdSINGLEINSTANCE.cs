@@ -15,7 +15,7 @@ namespace welnoTec.mdSINGLEINSTANCE
         #endregion
         
         #region api declarations
-        [DllImport("kernel32.dll")]
+        [DllImport("kernel32.dll", SetLastError = true)]
         private static extern Int32 CreateMutexA(Int32 mutexAttr, Int32 initialOwner, string mutexName);
 
         [DllImport("kernel32.dll")]
@@ -123,9 +123,9 @@ namespace welnoTec.mdSINGLEINSTANCE
             if (mutexHandle != 0)
             {
                 // When the name already exists, CreateMutexA still returns a handle to that
-                // object, and GetLastError reports 183. The later copy closes its handle so it
-                // does not keep the object alive.
-                if (GetLastError() == (int)ERROR_ALREADY_EXISTS )
+                // object, and the last error, kept by the runtime right after the call, is 183.
+                // The later copy closes its handle so it does not keep the object alive.
+                if (Marshal.GetLastWin32Error() == (int)ERROR_ALREADY_EXISTS )
                 {
                     isFirst = false;
                     CloseHandle(mutexHandle);

@@ -1,6 +1,8 @@
-/* Stand-in for the three kernel32.dll calls of mdSINGLEINSTANCE on machines without Windows.
+/* Stand-in for the kernel32.dll calls of mdSINGLEINSTANCE on machines without Windows.
    A named mutex is a lock file per name in the temp folder: every open handle holds a shared
-   flock on it, so the name exists while any handle, in any process, is open. */
+   flock on it, so the name exists while any handle, in any process, is open. The last error
+   is left in errno, which Mono keeps for Marshal.GetLastWin32Error. */
+#include <errno.h>
 #include <fcntl.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -8,8 +10,6 @@
 #include <unistd.h>
 
 #define ERROR_ALREADY_EXISTS 183
-
-static __thread int lastError = 0;
 
 static const char *tempFolder(void)
 {
@@ -22,7 +22,7 @@ int CreateMutexA(int attr, int initialOwner, const char *name)
     /* The name may hold any character, so the file is named by its FNV-1a hash. */
     unsigned long long hash = 14695981039346656037ULL;
     char path[4096];
-    int guard, fd;
+    int guard, fd, lastError;
     for (const unsigned char *c = (const unsigned char *)name; *c != '\0'; c++)
         hash = (hash ^ *c) * 1099511628211ULL;
     snprintf(path, sizeof path, "%s/welnoTec-mutex.lock", tempFolder());
@@ -38,15 +38,11 @@ int CreateMutexA(int attr, int initialOwner, const char *name)
     lastError = flock(fd, LOCK_EX | LOCK_NB) == 0 ? 0 : ERROR_ALREADY_EXISTS;
     flock(fd, LOCK_SH);
     close(guard);
+    errno = lastError;
     return fd + 1;
 }
 
 int CloseHandle(int handle)
 {
     return close(handle - 1) == 0;
-}
-
-int GetLastError(void)
-{
-    return lastError;
 }

@@ -111,7 +111,9 @@ namespace welnoTec.mdINFO
                 infoForm.ShowDialog();}
 
             // A form shown with ShowDialog is only hidden on close, not disposed, so it has to be
-            // released here.
+            // released here, with the icon's bitmap, which the picture box does not dispose.
+            if(infoForm.aa.Image != null){
+                infoForm.aa.Image.Dispose();}
             infoForm.Dispose();
         }
 

@@ -39,6 +39,8 @@ namespace welnoTec.zalbeFen
 				pevent.Graphics.DrawLine(penLight, Width/2-1, 1, Width/2-1, Height);
 				pevent.Graphics.DrawLine(penDark, Width/2, 1, Width/2, Height);
 			}
+			penDark.Dispose();
+			penLight.Dispose();
 		}
 
 		[Browsable(true), Description("Farbe der hellen Linie")]

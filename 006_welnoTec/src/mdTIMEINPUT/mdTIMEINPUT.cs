@@ -116,14 +116,16 @@ namespace welnoTec.mdTIMEINPUT {
           // A disabled control with the default window colour is painted in the control colour, as
           // a disabled text box would be.
           if (base.BackColor == SystemColors.Window && !this.Enabled) {
-            gr.FillRectangle(new SolidBrush(SystemColors.Control), renderer.GetBackgroundContentRectangle(gr, this.ClientRectangle));
+            gr.FillRectangle(SystemBrushes.Control, renderer.GetBackgroundContentRectangle(gr, this.ClientRectangle));
             return;
           }
-          gr.FillRectangle(new SolidBrush(base.BackColor), renderer.GetBackgroundContentRectangle(gr, this.ClientRectangle));
+          using (SolidBrush brush = new SolidBrush(base.BackColor)) {
+            gr.FillRectangle(brush, renderer.GetBackgroundContentRectangle(gr, this.ClientRectangle));
+          }
         }
       } else {
         if (base.BackColor == SystemColors.Window && !this.Enabled) {
-          gr.FillRectangle(new SolidBrush(SystemColors.Control), this.ClientRectangle);
+          gr.FillRectangle(SystemBrushes.Control, this.ClientRectangle);
         } else {
           base.OnPaintBackground(e);
         }
@@ -243,12 +245,12 @@ namespace welnoTec.mdTIMEINPUT {
           return Aux;
         } else {
           // An empty control never reports empty here; it returns the current time instead, on the
-          // stored date if one exists.
+          // stored date if one exists. One clock reading gives every part.
+          DateTime d = DateTime.Now;
           if (_Value != DateTime.MinValue) {
-            return new DateTime(_Value.Year, _Value.Month, _Value.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, 0);
+            return new DateTime(_Value.Year, _Value.Month, _Value.Day, d.Hour, d.Minute, d.Second, 0);
           } else {
-            DateTime d = DateTime.Now;
-            return new DateTime(d.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, 0);
+            return new DateTime(d.Year, d.Month, d.Day, d.Hour, d.Minute, d.Second, 0);
           }
         }
       }
@@ -285,8 +287,8 @@ namespace welnoTec.mdTIMEINPUT {
       set {
         _AllowDBNull = value;
         textbox1.AllowNull = _AllowDBNull;
-        // When the control is empty it is filled with the current time.
-        if (textbox1.ParseTime() == DateTime.MinValue) {
+        // When nulls are not allowed and the control is empty it is filled with the current time.
+        if (!_AllowDBNull && textbox1.ParseTime() == DateTime.MinValue) {
           textbox1.CurrentTime = new DateTime(2000, 1, 1, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, 0);
           textbox1.ApplyValue();
         }

@@ -252,6 +252,9 @@ namespace welnoTec.mdTIMEINPUT {
             this.SelectionLength = 1;
             // Replaces the current digit, then moves back past it and past any separator.
             this.SelectedText = StringTable.Segment128Len2();
+            DisplayText = base.Text;
+            if (DisplayText != PreviousText) RaiseValueChanged(System.EventArgs.Empty);
+            PreviousText = DisplayText;
             this.SelectionStart -= 1;
             if (this.SelectionStart > 0) {
               this.SelectionStart -= 1;
@@ -425,7 +428,7 @@ namespace welnoTec.mdTIMEINPUT {
           SnapSelection();
           AllSelected = false;
           e.Handled = true;
-          // Typed edits raise ValueChanged here because they bypass ApplyValue.
+          // Typed edits raise ValueChanged here, as Backspace does, because they bypass ApplyValue.
           if (DisplayText != PreviousText) RaiseValueChanged(System.EventArgs.Empty);
           PreviousText = DisplayText;
           break;
