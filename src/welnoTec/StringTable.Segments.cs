@@ -2,7 +2,7 @@ namespace welnoTec
 {
     /// <summary>
     /// The entries that mdTIMEINPUT and ResourceStrings read, as fixed byte ranges of the one
-    /// shared table in 002_welnoTec/src/StringTable.cs.
+    /// shared table in StringTable.cs.
     /// </summary>
     sealed internal partial class StringTable
     {
