@@ -9,13 +9,13 @@ namespace welnoTec.mdINFO
     /// </summary>
     internal class Information : Form
     {
-        internal InfoBanner w;
-        internal PictureBox aa;
-        internal Label z;
-        internal Label ac;
-        internal Label ad;
-        internal Label ae;
-        internal Label ag;
+        internal InfoBanner bannerPicture;
+        internal PictureBox iconPicture;
+        internal Label titleLabel;
+        internal Label versionLabel;
+        internal Label companyLabel;
+        internal Label copyrightLabel;
+        internal Label descriptionLabel;
         private Button buttonOK;
 
         public Information(Object Parent)
@@ -25,45 +25,45 @@ namespace welnoTec.mdINFO
 
         private void InitializeComponent()
         {
-            this.w = new welnoTec.mdINFO.InfoBanner();
-            this.aa = new System.Windows.Forms.PictureBox();
-            this.z = new System.Windows.Forms.Label();
-            this.ac = new System.Windows.Forms.Label();
-            this.ad = new System.Windows.Forms.Label();
-            this.ae = new System.Windows.Forms.Label();
-            this.ag = new System.Windows.Forms.Label();
+            this.bannerPicture = new welnoTec.mdINFO.InfoBanner();
+            this.iconPicture = new System.Windows.Forms.PictureBox();
+            this.titleLabel = new System.Windows.Forms.Label();
+            this.versionLabel = new System.Windows.Forms.Label();
+            this.companyLabel = new System.Windows.Forms.Label();
+            this.copyrightLabel = new System.Windows.Forms.Label();
+            this.descriptionLabel = new System.Windows.Forms.Label();
             this.buttonOK = new System.Windows.Forms.Button();
             this.SuspendLayout();
             //
-            // w
+            // bannerPicture
             //
-            this.w.Location = new System.Drawing.Point(0, 0);
-            this.w.Size = new System.Drawing.Size(400, 60);
-            this.w.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-            this.w.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.bannerPicture.Location = new System.Drawing.Point(0, 0);
+            this.bannerPicture.Size = new System.Drawing.Size(400, 60);
+            this.bannerPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+            this.bannerPicture.Cursor = System.Windows.Forms.Cursors.Hand;
             //
-            // aa
+            // iconPicture
             //
-            this.aa.Location = new System.Drawing.Point(12, 72);
-            this.aa.Size = new System.Drawing.Size(32, 32);
-            this.aa.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.iconPicture.Location = new System.Drawing.Point(12, 72);
+            this.iconPicture.Size = new System.Drawing.Size(32, 32);
+            this.iconPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             //
-            // z, ac, ad, ae
+            // titleLabel, versionLabel, companyLabel, copyrightLabel
             //
-            this.z.Font = new System.Drawing.Font(this.Font, System.Drawing.FontStyle.Bold);
-            this.z.Location = new System.Drawing.Point(56, 72);
-            this.z.Size = new System.Drawing.Size(332, 20);
-            this.ac.Location = new System.Drawing.Point(56, 94);
-            this.ac.Size = new System.Drawing.Size(332, 20);
-            this.ad.Location = new System.Drawing.Point(56, 116);
-            this.ad.Size = new System.Drawing.Size(332, 20);
-            this.ae.Location = new System.Drawing.Point(56, 138);
-            this.ae.Size = new System.Drawing.Size(332, 20);
+            this.titleLabel.Font = new System.Drawing.Font(this.Font, System.Drawing.FontStyle.Bold);
+            this.titleLabel.Location = new System.Drawing.Point(56, 72);
+            this.titleLabel.Size = new System.Drawing.Size(332, 20);
+            this.versionLabel.Location = new System.Drawing.Point(56, 94);
+            this.versionLabel.Size = new System.Drawing.Size(332, 20);
+            this.companyLabel.Location = new System.Drawing.Point(56, 116);
+            this.companyLabel.Size = new System.Drawing.Size(332, 20);
+            this.copyrightLabel.Location = new System.Drawing.Point(56, 138);
+            this.copyrightLabel.Size = new System.Drawing.Size(332, 20);
             //
-            // ag
+            // descriptionLabel
             //
-            this.ag.Location = new System.Drawing.Point(56, 166);
-            this.ag.Size = new System.Drawing.Size(332, 60);
+            this.descriptionLabel.Location = new System.Drawing.Point(56, 166);
+            this.descriptionLabel.Size = new System.Drawing.Size(332, 60);
             //
             // buttonOK
             //
@@ -79,7 +79,8 @@ namespace welnoTec.mdINFO
             this.CancelButton = this.buttonOK;
             this.ClientSize = new System.Drawing.Size(400, 271);
             this.Controls.AddRange(new System.Windows.Forms.Control[] {
-                this.w, this.aa, this.z, this.ac, this.ad, this.ae, this.ag, this.buttonOK});
+                this.bannerPicture, this.iconPicture, this.titleLabel, this.versionLabel,
+                this.companyLabel, this.copyrightLabel, this.descriptionLabel, this.buttonOK});
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

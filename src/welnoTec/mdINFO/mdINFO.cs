@@ -66,19 +66,19 @@ namespace welnoTec.mdINFO
             Information infoForm = new Information(Parent);
 
             if(this.bannerImage != null){
-				infoForm.w.ImageBitmap = this.bannerImage;}
+				infoForm.bannerPicture.ImageBitmap = this.bannerImage;}
             if(this.icon != null) {
                 // ToBitmap makes a new bitmap on every call, so repeated calls never share an
                 // image with the stored icon.
-                infoForm.aa.Image = this.icon.ToBitmap();}
+                infoForm.iconPicture.Image = this.icon.ToBitmap();}
 
             // The banner URL travels in Tag rather than in a typed property.
-            infoForm.w.Tag                        = this.bannerUrl;
-            infoForm.z.Text                       = this.infoTitle;
-            infoForm.ac.Text                      = this.infoVersion;
-            infoForm.ad.Text                      = this.infoCompany;
-            infoForm.ae.Text                      = this.infoCopyright;
-            infoForm.ag.Text                      = this.infoDescription;
+            infoForm.bannerPicture.Tag            = this.bannerUrl;
+            infoForm.titleLabel.Text              = this.infoTitle;
+            infoForm.versionLabel.Text            = this.infoVersion;
+            infoForm.companyLabel.Text            = this.infoCompany;
+            infoForm.copyrightLabel.Text          = this.infoCopyright;
+            infoForm.descriptionLabel.Text        = this.infoDescription;
             infoForm.StartPosition                = StartPosition;
 
 
@@ -103,7 +103,7 @@ namespace welnoTec.mdINFO
                 
 
                 
-                infoForm.ShowDialog((Form)Parent);}
+                infoForm.ShowDialog(parentForm);}
             else{
                 // Without a Form parent, the caller's StartPosition is always replaced by screen
                 // centring.
@@ -112,8 +112,8 @@ namespace welnoTec.mdINFO
 
             // A form shown with ShowDialog is only hidden on close, not disposed, so it has to be
             // released here, with the icon's bitmap, which the picture box does not dispose.
-            if(infoForm.aa.Image != null){
-                infoForm.aa.Image.Dispose();}
+            if(infoForm.iconPicture.Image != null){
+                infoForm.iconPicture.Image.Dispose();}
             infoForm.Dispose();
         }
 
