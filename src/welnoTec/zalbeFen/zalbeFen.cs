@@ -6,8 +6,8 @@ namespace welnoTec.zalbeFen
 {
     [System.Drawing.ToolboxBitmap(typeof(zalbeFen))]
 	public class zalbeFen : System.Windows.Forms.Control{
-		private Color colDark = SystemColors.ControlLightLight;
-		private Color colLight = SystemColors.ControlDark;
+		private Color colLight = SystemColors.ControlLightLight;
+		private Color colDark = SystemColors.ControlDark;
 
 		public zalbeFen(){
 			// Transparent back colour support lets the separator sit over a parent's background.
@@ -29,29 +29,29 @@ namespace welnoTec.zalbeFen
 		/// at y=1 and y=2, one pixel apart.
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs pevent){
-			Pen penDark = new Pen(colDark);
 			Pen penLight = new Pen(colLight);
+			Pen penDark = new Pen(colDark);
 			if (Width > Height){
-				pevent.Graphics.DrawLine(penLight, 1, Height/2-1, Width, Height/2-1);
-				pevent.Graphics.DrawLine(penDark, 1, Height/2, Width, Height/2);
+				pevent.Graphics.DrawLine(penDark, 1, Height/2-1, Width, Height/2-1);
+				pevent.Graphics.DrawLine(penLight, 1, Height/2, Width, Height/2);
 			}
 			else{
-				pevent.Graphics.DrawLine(penLight, Width/2-1, 1, Width/2-1, Height);
-				pevent.Graphics.DrawLine(penDark, Width/2, 1, Width/2, Height);
+				pevent.Graphics.DrawLine(penDark, Width/2-1, 1, Width/2-1, Height);
+				pevent.Graphics.DrawLine(penLight, Width/2, 1, Width/2, Height);
 			}
-			penDark.Dispose();
 			penLight.Dispose();
+			penDark.Dispose();
 		}
 
 		[Browsable(true), Description("Farbe der hellen Linie")]
 		public Color LineColor1{
 			get {
-				return colDark;
+				return colLight;
 			}
 
 			// Refresh repaints at once, so designer edits show straight away.
 			set{
-				colDark = value;
+				colLight = value;
 				Refresh();
 			}
 		}
@@ -59,11 +59,11 @@ namespace welnoTec.zalbeFen
 		[Browsable(true), Description("Farbe der dunklen Linie")]
 		public Color LineColor2{
 			get {
-				return colLight;
+				return colDark;
 			}
 
 			set{
-				colLight = value;
+				colDark = value;
 				Refresh();
 			}
 		}
