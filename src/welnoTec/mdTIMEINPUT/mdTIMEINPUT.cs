@@ -61,7 +61,7 @@ namespace welnoTec.mdTIMEINPUT {
         ValueChanged(this, e);
     }
 
-    private void NumericUpDownEvent(
+    private void textBox1_ValueChanged(
       object sender,
       System.EventArgs e) {
       OnValueChanged(e);
@@ -80,7 +80,7 @@ namespace welnoTec.mdTIMEINPUT {
       this.textbox1.Name = StringTable.Segment106Len16();
       this.textbox1.TabIndex = 1;
       this.textbox1.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
-      this.textbox1.ValueChanged += new System.EventHandler(this.NumericUpDownEvent);
+      this.textbox1.ValueChanged += new System.EventHandler(this.textBox1_ValueChanged);
       this.textbox1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.textBox1_MouseDown);
       this.textbox1.MouseMove += new MouseEventHandler(textBox1_MouseMove);
       this.textbox1.MouseEnter += new EventHandler(textBox1_MouseEnter);
@@ -108,8 +108,7 @@ namespace welnoTec.mdTIMEINPUT {
       Graphics gr = e.Graphics;
       // With visual styles the themed text-box background is drawn; otherwise a sunken 3D border.
       if (Application.RenderWithVisualStyles) {
-        System.Windows.Forms.VisualStyles.VisualStyleRenderer renderer = null;
-        renderer = new System.Windows.Forms.VisualStyles.VisualStyleRenderer(System.Windows.Forms.VisualStyles.VisualStyleElement.TextBox.TextEdit.Normal);
+        System.Windows.Forms.VisualStyles.VisualStyleRenderer renderer = new System.Windows.Forms.VisualStyles.VisualStyleRenderer(System.Windows.Forms.VisualStyles.VisualStyleElement.TextBox.TextEdit.Normal);
         base.OnPaintBackground(e);
         renderer.DrawBackground(gr, this.ClientRectangle, e.ClipRectangle);
         if (base.BackColor != Color.Transparent) {

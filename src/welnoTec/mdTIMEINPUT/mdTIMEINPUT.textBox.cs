@@ -207,8 +207,8 @@ namespace welnoTec.mdTIMEINPUT {
     }
 
     protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e) {
-      bool c;
-      char k;
+      bool firstDigit;
+      char digit;
       switch (e.KeyCode) {
         case Keys.Left:
           if (AllSelected == true) {
@@ -313,13 +313,13 @@ namespace welnoTec.mdTIMEINPUT {
         case Keys.NumPad7:
         case Keys.NumPad8:
         case Keys.NumPad9:
-          c = false;
+          firstDigit = false;
           // Top-row keys carry the digit's character code; numpad codes are shifted down by 48 to
           // reach it.
           if (e.KeyValue >= 48 && e.KeyValue <= 57) {
-            k = (char)e.KeyValue;
+            digit = (char)e.KeyValue;
             if (e.Shift == false) {
-              c = false;
+              firstDigit = false;
             } else {
               // Shifted top-row digits are swallowed unless Alt is held, so menu accelerators
               // still work.
@@ -327,8 +327,8 @@ namespace welnoTec.mdTIMEINPUT {
               break;
             }
           } else {
-            k = (char)(e.KeyValue - 48);
-            c = false;
+            digit = (char)(e.KeyValue - 48);
+            firstDigit = false;
           }
           // Typing into an empty control first fills it with midnight and starts at the first
           // digit.
@@ -343,85 +343,85 @@ namespace welnoTec.mdTIMEINPUT {
             this.SelectionLength = 1;
           }
           if (Format.Substring(this.SelectionStart, 1).ToLower() == StringTable.Segment6Len2()) {
-            c = false;
+            firstDigit = false;
             try {
               if (this.SelectionStart + 1 < Format.Length) {
                 if (Format.Substring(this.SelectionStart, 2).ToLower() == StringTable.Segment102Len4()) {
-                  c = true;
+                  firstDigit = true;
                 }
               }
             } catch {
             }
-            if (c == true) {
+            if (firstDigit == true) {
               // In the first hour digit only 0 to 2 are taken; a larger digit becomes 0 plus that
               // digit, so 7 gives 07.
-              if (k == '0' || k == '1' || k == '2') {
-                this.SelectedText = k.ToString();
+              if (digit == '0' || digit == '1' || digit == '2') {
+                this.SelectedText = digit.ToString();
                 // After a 2, a second hour digit above 3 is reset to 0 so the hour cannot exceed
                 // 23.
-                if (int.Parse(base.Text.Substring(this.SelectionStart, 1)) > 3 && k == '2') {
+                if (int.Parse(base.Text.Substring(this.SelectionStart, 1)) > 3 && digit == '2') {
                   this.SelectionLength = 1;
                   this.SelectedText = StringTable.Segment128Len2();
                   this.SelectionStart -= 1;
                 }
               } else {
                 this.SelectionLength = 2;
-                this.SelectedText = StringTable.Segment128Len2() + k.ToString();
+                this.SelectedText = StringTable.Segment128Len2() + digit.ToString();
                 this.SelectionStart += 1;
               }
             } else {
               // In the second hour digit, a leading 2 or more allows only 0 to 3.
               if (int.Parse(base.Text.Substring(this.SelectionStart - 1, 1)) > 1) {
-                if (k == '0' || k == '1' || k == '2' || k == '3') {
-                  this.SelectedText = k.ToString();
+                if (digit == '0' || digit == '1' || digit == '2' || digit == '3') {
+                  this.SelectedText = digit.ToString();
                 }
               } else {
-                this.SelectedText = k.ToString();
+                this.SelectedText = digit.ToString();
               }
             }
           } else if (Format.Substring(this.SelectionStart, 1).ToLower() == StringTable.Segment8Len2()) {
-            c = false;
+            firstDigit = false;
             try {
               if (this.SelectionStart + 1 < Format.Length) {
                 if (Format.Substring(this.SelectionStart, 2).ToLower() == StringTable.Segment76Len4()) {
-                  c = true;
+                  firstDigit = true;
                 }
               }
             } catch {
             }
-            if (c == true) {
+            if (firstDigit == true) {
               // The tens digit of minutes or seconds accepts 0 to 5; larger digits become 0 plus
               // the digit, so 8 gives 08.
-              if (k == '0' || k == '1' || k == '2' || k == '3' || k == '4' || k == '5') {
-                this.SelectedText = k.ToString();
+              if (digit == '0' || digit == '1' || digit == '2' || digit == '3' || digit == '4' || digit == '5') {
+                this.SelectedText = digit.ToString();
               } else {
                 this.SelectionLength = 2;
-                this.SelectedText = StringTable.Segment128Len2() + k.ToString();
+                this.SelectedText = StringTable.Segment128Len2() + digit.ToString();
                 this.SelectionStart += 1;
               }
             } else {
-              this.SelectedText = k.ToString();
+              this.SelectedText = digit.ToString();
             }
           } else if (Format.Substring(this.SelectionStart, 1).ToLower() == StringTable.Segment0Len2()) {
-            c = false;
+            firstDigit = false;
             try {
               if (this.SelectionStart + 1 < Format.Length) {
                 if (Format.Substring(this.SelectionStart, 2).ToLower() == StringTable.Segment2Len4()) {
-                  c = true;
+                  firstDigit = true;
                 }
               }
             } catch {
             }
-            if (c == true) {
-              if (k == '0' || k == '1' || k == '2' || k == '3' || k == '4' || k == '5') {
-                this.SelectedText = k.ToString();
+            if (firstDigit == true) {
+              if (digit == '0' || digit == '1' || digit == '2' || digit == '3' || digit == '4' || digit == '5') {
+                this.SelectedText = digit.ToString();
               } else {
                 this.SelectionLength = 2;
-                this.SelectedText = StringTable.Segment128Len2() + k.ToString();
+                this.SelectedText = StringTable.Segment128Len2() + digit.ToString();
                 this.SelectionStart += 1;
               }
             } else {
-              this.SelectedText = k.ToString();
+              this.SelectedText = digit.ToString();
             }
           }
           DisplayText = base.Text;
