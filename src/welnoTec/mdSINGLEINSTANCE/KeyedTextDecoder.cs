@@ -35,7 +35,7 @@ namespace welnoTec.mdSINGLEINSTANCE
             {
                 // The key index is the loop counter masked with the complement of the key length.
                 // The array is changed in place and returned.
-                data[i] = (byte)(data[i] ^ key[ (int)(byte)(~keyLength & (byte)i) ]);
+                data[i] = (byte)(data[i] ^ key[ (byte)(~keyLength & (byte)i) ]);
             }
             return data;
         }

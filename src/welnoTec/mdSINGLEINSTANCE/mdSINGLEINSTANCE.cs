@@ -125,7 +125,7 @@ namespace welnoTec.mdSINGLEINSTANCE
                 // When the name already exists, CreateMutexA still returns a handle to that
                 // object, and the last error, kept by the runtime right after the call, is 183.
                 // The later copy closes its handle so it does not keep the object alive.
-                if (Marshal.GetLastWin32Error() == (int)ERROR_ALREADY_EXISTS )
+                if (Marshal.GetLastWin32Error() == ERROR_ALREADY_EXISTS )
                 {
                     isFirst = false;
                     CloseHandle(mutexHandle);

@@ -7,8 +7,8 @@ namespace welnoTec.talmeRex {
 
 		static ResourceBootstrap() {
 			Assembly assembly = Assembly.GetExecutingAssembly();
-			Type[] tt = assembly.GetTypes();
-			foreach(Type t in tt) {
+			Type[] types = assembly.GetTypes();
+			foreach(Type t in types) {
 				// Takes the first namespace whose resource set can answer the probe key; types
 				// with a null, one-character or excluded namespace are never tried.
 				if(t.Namespace != null && t.Namespace.Length > 1 && t.Namespace != StringDecoder.GetExcludedNamespace()) {

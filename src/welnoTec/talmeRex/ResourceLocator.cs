@@ -24,8 +24,7 @@ namespace welnoTec.talmeRex
 			{
 				if (type.Namespace != null)
 				{
-					bool flag = type.Namespace.Length > 1;
-					if (flag && type.Namespace != StringDecryptor.GetExcludedNamespace())
+					if (type.Namespace.Length > 1 && type.Namespace != StringDecryptor.GetExcludedNamespace())
 					{
 						ResourceLocator.objResourceManager = new ResourceManager(type.Namespace + StringDecryptor.GetResourceSuffix(), executingAssembly);
 						try

@@ -12,8 +12,8 @@ namespace welnoTec.talmeRex {
     /// </summary>
     static ResourceStrings() {
       Assembly assembly = Assembly.GetExecutingAssembly();
-      Type[] at = assembly.GetTypes();
-      foreach (Type t in at) {
+      Type[] types = assembly.GetTypes();
+      foreach (Type t in types) {
         if (t.Namespace != null && t.Namespace.Length > 1 && t.Namespace != StringTable.Segment8Len38()) {
           rm = new ResourceManager(t.Namespace + StringTable.Segment46Len30(), assembly);
           try {

@@ -50,17 +50,15 @@ namespace welnoTec.talmeRex
 		/// XORs each byte with a public key byte. The key index is i masked with the complement of
 		/// the key length, taken as a byte.
 		/// </summary>
-		internal static byte[] XorWithPublicKey(byte[] A_0)
+		internal static byte[] XorWithPublicKey(byte[] data)
 		{
-			Assembly executingAssembly = Assembly.GetExecutingAssembly();
-			AssemblyName name = executingAssembly.GetName();
-			byte[] publicKey = name.GetPublicKey();
-			byte b = (byte)publicKey.Length;
-			for (int i = 0; i < A_0.Length; i++)
+			byte[] publicKey = Assembly.GetExecutingAssembly().GetName().GetPublicKey();
+			byte keyLength = (byte)publicKey.Length;
+			for (int i = 0; i < data.Length; i++)
 			{
-				A_0[i] = (byte)((int)A_0[i] ^ publicKey[(int)((byte)(~b & (byte)i))]);
+				data[i] = (byte)(data[i] ^ publicKey[(byte)(~keyLength & (byte)i)]);
 			}
-			return A_0;
+			return data;
 		}
 	}
 }
